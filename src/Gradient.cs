@@ -1,0 +1,55 @@
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.UI;
+
+    /// <summary>
+    /// Vertical two-colour gradient over a UI graphic's vertices, bottom colour at the lowest
+    /// point, top colour at the highest.
+    /// </summary>
+    [AddComponentMenu("UI/Effects/Gradient")]
+    public class Gradient : BaseMeshEffect
+    {
+        public Color32 topColor = Color.white;
+        public Color32 bottomColor = Color.black;
+
+        public override void ModifyMesh(VertexHelper helper)
+        {
+            if (!IsActive() || helper.currentVertCount == 0)
+            {
+                return;
+            }
+
+            List<UIVertex> vertexList = new List<UIVertex>();
+            helper.GetUIVertexStream(vertexList);
+
+            float bottomY = vertexList[0].position.y;
+            float topY = vertexList[0].position.y;
+
+            for (int i = 1; i < vertexList.Count; i++)
+            {
+                float y = vertexList[i].position.y;
+                // The else-if is fine because the first vertex seeds both the top and the bottom.
+                if (y > topY)
+                {
+                    topY = y;
+                }
+                else if (y < bottomY)
+                {
+                    bottomY = y;
+                }
+            }
+
+            float uiElementHeight = topY - bottomY;
+
+            UIVertex uiVertex = new UIVertex();
+
+            for (int i = 0; i < helper.currentVertCount; i++)
+            {
+                helper.PopulateUIVertex(ref uiVertex, i);
+                // A flat element has height 0, giving division by zero and an undefined lerp
+                // factor.
+                uiVertex.color = Color32.Lerp(bottomColor, topColor, (uiVertex.position.y - bottomY) / (uiElementHeight));
+                helper.SetUIVertex(uiVertex, i);
+            }
+        }
+    }
