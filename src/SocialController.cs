@@ -1,7 +1,6 @@
 using CodeStage.AntiCheat.ObscuredTypes;
 using UnityEngine;
 using GooglePlayGames;
-using GooglePlayGames.BasicApi;
 using UnityEngine.SocialPlatforms;
 
 public class SocialController : MonoBehaviour {
