@@ -58,9 +58,9 @@ public class ChallangeKickField : MonoBehaviour {
         int n = array.Length;
         for (int i = n - 1; i > 0; i--)
         {
-            // The int upper bound is excluded, so j never equals i; no element stays in place,
-            // unlike a uniform Fisher–Yates shuffle.
-            int j = Random.Range(0, i);
+            // The int upper bound is excluded, so i + 1 lets j equal i, as a uniform Fisher–Yates
+            // shuffle needs.
+            int j = Random.Range(0, i + 1);
 
             T tmp = array[i];
             array[i] = array[j];

@@ -70,6 +70,7 @@ public class PlayerGhost : MonoBehaviour
 
     void Update()
     {
+        LerpToPlayer();
     }
 
     /// <summary>

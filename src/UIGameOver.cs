@@ -108,8 +108,7 @@ public class UIGameOver : MonoBehaviour {
 		} else {
 			
 			frameImage.sprite = bgPro;
-			// Rate frame uses the college background in both branches.
-			frameRateImage.sprite = bgCollege;
+			frameRateImage.sprite = bgPro;
 			
 		}
 		

@@ -83,7 +83,7 @@ public class UIGiftCollege : MonoBehaviour {
 		collegeTeamNames.Add(PlayerUnlocker.IDs[50], "KANSAS U");
 		collegeTeamNames.Add(PlayerUnlocker.IDs[51], "WISCONSIN");
 		collegeTeamNames.Add(PlayerUnlocker.IDs[52], "U MISS");
-		collegeTeamNames.Add(PlayerUnlocker.IDs[53], "SOUTHERN CALIFORNIA");
+		collegeTeamNames.Add(PlayerUnlocker.IDs[53], "MISSISIPPI");
 		collegeTeamNames.Add(PlayerUnlocker.IDs[54], "MISSOURI");
 		collegeTeamNames.Add(PlayerUnlocker.IDs[55], "ARIZONA ST");
 		collegeTeamNames.Add(PlayerUnlocker.IDs[56], "LOUISVILLE");
@@ -91,7 +91,7 @@ public class UIGiftCollege : MonoBehaviour {
 		collegeTeamNames.Add(PlayerUnlocker.IDs[58], "UTAH");
 		collegeTeamNames.Add(PlayerUnlocker.IDs[59], "OREGON");
 		collegeTeamNames.Add(PlayerUnlocker.IDs[60], "ARIZONA U");
-		collegeTeamNames.Add(PlayerUnlocker.IDs[61], "MISSISIPPI");
+		collegeTeamNames.Add(PlayerUnlocker.IDs[61], "SOUTHERN CALIFORNIA");
 		collegeTeamNames.Add(PlayerUnlocker.IDs[62], "MINNESOTA U");
 		
 	}
