@@ -90,7 +90,11 @@ public class UnibillIntegration : MonoBehaviour {
 	void ApplyPurchase(string itemId) {
 		if(itemId.EndsWith(".removeads")) {
 			ObscuredPrefs.SetBool("AdsRemoved", true);
-			UIOptions.GetInstance().CheckRemoveAds();
+			// A screen that has not been opened since the scene loaded has no instance yet, and
+			// reads the prefs when it opens.
+			if(UIOptions.GetInstance() != null) {
+				UIOptions.GetInstance().CheckRemoveAds();
+			}
 		} else if(itemId.EndsWith(".unlockall")) {
 			ObscuredPrefs.SetBool("UnlockAll", true);
 			PlayerUnlocker.GetInstance().UnlockAll();
@@ -103,8 +107,12 @@ public class UnibillIntegration : MonoBehaviour {
 			Debug.Log("Unknown item: " + itemId);
 		}
 
-		UIPlayerSelect.GetInstance().UpdatePlayersAfterPurchase();
-		UIPlayerSelect.GetInstanceCollege().UpdatePlayersAfterPurchase();
+		if(UIPlayerSelect.GetInstance() != null) {
+			UIPlayerSelect.GetInstance().UpdatePlayersAfterPurchase();
+		}
+		if(UIPlayerSelect.GetInstanceCollege() != null) {
+			UIPlayerSelect.GetInstanceCollege().UpdatePlayersAfterPurchase();
+		}
 	}
 
 	public static UnibillIntegration GetInstance() {
