@@ -175,10 +175,10 @@ namespace UnityEngine {
         public float drag;
         public float mass = 1f;
 
-        /// <summary>A force over one physics step (one frame).</summary>
-        public void AddForce(Vector2 force) { velocity += force * (Engine.FrameTime / mass); }
+        /// <summary>A force over one physics step (the engine's fixed step).</summary>
+        public void AddForce(Vector2 force) { velocity += force * (Time.fixedDeltaTime / mass); }
 
-        public void AddTorque(float torque) { angularVelocity += torque * (Engine.FrameTime / mass); }
+        public void AddTorque(float torque) { angularVelocity += torque * (Time.fixedDeltaTime / mass); }
     }
 
     public class Collider2D : Behaviour {

@@ -202,6 +202,7 @@ namespace UnityEngine {
         public static float deltaTime = Engine.FrameTime;
         public static float time;
         public static float timeScale = 1f;
+        public const float fixedDeltaTime = 0.02f;
     }
 
     /// <summary>A portrait phone's screen.</summary>
