@@ -41,8 +41,6 @@ public static class Commands {
         GameController.isGameStarted = false;
         typeof(AdsTapdaq).GetField("didTryToShow", any)?.SetValue(null, false);
         typeof(ChallangeKickController).GetField("OnChallangeKickStateChanged", any)?.SetValue(null, null);
-        UnibillIntegration.unlockAllPrice = string.Empty;
-        UnibillIntegration.boostPrice = string.Empty;
     }
 
     public static void Run(string line) {

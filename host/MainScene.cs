@@ -533,8 +533,9 @@ public static class MainScene {
         s.nameTextCustomize = Txt("Name", panel.transform, "", 0f, 700f);
         pc.lockedText = Txt("Locked", panel.transform, "", 0f, -250f);
         pc.unlockedText = Txt("HomeAway", panel.transform, "", 0f, -350f);
-        pc.homeAwayLeft = Btn("HomeAwayLeft", panel.transform, s.ToggleHomeAway, -300f, -350f);
-        pc.homeAwayRight = Btn("HomeAwayRight", panel.transform, s.ToggleHomeAway, 300f, -350f);
+        Action homeAway = () => { s.ToggleHomeAway(); pc.UpdateHomeAwayText(); };
+        pc.homeAwayLeft = Btn("HomeAwayLeft", panel.transform, homeAway, -300f, -350f);
+        pc.homeAwayRight = Btn("HomeAwayRight", panel.transform, homeAway, 300f, -350f);
         Btn("SkinPrev", panel.transform, s.SkinColorPrevious, -300f, -450f);
         Btn("SkinNext", panel.transform, s.SkinColorNext, 300f, -450f);
         Btn("SleevePrev", panel.transform, s.SleevePrevious, -300f, -550f);

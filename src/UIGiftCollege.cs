@@ -269,7 +269,7 @@ public class UIGiftCollege : MonoBehaviour {
 
 	void ChangePlayer() {
 
-		PlayerUnlocker.GetInstance().UnlockTeam(rewardID, false);
+		PlayerUnlocker.GetInstance().UnlockTeam(rewardID, true);
 
 		// The gifted team becomes the current player and replaces random selection.
 		ObscuredPrefs.SetBool("IsRandom", false);

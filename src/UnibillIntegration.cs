@@ -13,11 +13,16 @@ public class UnibillIntegration : MonoBehaviour {
 	const string BOOST_PART = ".boost.";
 
 	/// <summary>
-	/// Localized prices, empty until the store gives them; UIPlayerSelect disables the buy buttons
-	/// while they are empty.
+	/// Localized prices as the store gives them, empty while it gives none; UIPlayerSelect disables
+	/// the buy buttons while they are empty.
 	/// </summary>
-	public static string unlockAllPrice = string.Empty;
-	public static string boostPrice = string.Empty;
+	public static string unlockAllPrice {
+		get { return Unibiller.GetLocalizedPrice(UNLOCK_ALL_ID); }
+	}
+
+	public static string boostPrice {
+		get { return Unibiller.GetLocalizedPrice(BOOST_PRICE_ID); }
+	}
 
 	private static UnibillIntegration instance;
 
@@ -31,25 +36,13 @@ public class UnibillIntegration : MonoBehaviour {
 	}
 
 	void Start() {
-		// A duplicate is only destroyed at frame end, so its Start may still run.
-		if(instance != this) {
-			return;
-		}
-
 		Unibiller.onPurchaseComplete += OnPurchaseComplete;
 		Unibiller.onPurchaseFailed += OnPurchaseFailed;
 		Unibiller.onTransactionsRestored += OnTransactionsRestored;
 		Unibiller.Initialise();
-
-		unlockAllPrice = Unibiller.GetLocalizedPrice(UNLOCK_ALL_ID);
-		boostPrice = Unibiller.GetLocalizedPrice(BOOST_PRICE_ID);
 	}
 
 	void OnDestroy() {
-		if(instance != this) {
-			return;
-		}
-
 		Unibiller.onPurchaseComplete -= OnPurchaseComplete;
 		Unibiller.onPurchaseFailed -= OnPurchaseFailed;
 		Unibiller.onTransactionsRestored -= OnTransactionsRestored;
