@@ -48,7 +48,14 @@ public class GameController : MonoBehaviour{
 		AudioManager.GetInstance().PlayWhistle();
 	}
 
+	/// <summary>
+	/// Only a live run pauses: the pause button is still on screen after a tackle, and the back key
+	/// there ends the run before it would close a pause screen.
+	/// </summary>
 	public void PauseGame() {
+		if(!isGameStarted) {
+			return;
+		}
 		Time.timeScale = 0f;
 		UIController.GetInstance().ShowPauseUI();
 		AudioManager.GetInstance().PauseMute();
