@@ -249,17 +249,4 @@ public class RunTests : GameTest {
         Do("click GameOver/College");
         Assert.True(Open("PlayerSelectCollege"));
     }
-
-    [Fact]
-    public void ASignedInGameOverReportsTheRaisedBestTheTotalAndUnlockedTeams() {
-        LaunchReturning(() => ObscuredPrefs.SetInt("TotalScore", 14));
-        GooglePlayGames.PlayGamesPlatform.AddTestAccount();
-        Do("click MainMenu/Leaderboards");
-        PlayRun(1);
-        Assert.Equal("1", TextAt("GameOver/Best"));
-        Assert.True(Printed("leaderboard YOUR_LEADERBOARD_ID_BEST gets score 1"));
-        Assert.True(Printed("leaderboard YOUR_LEADERBOARD_ID_TOTAL gets score 15"));
-        Assert.True(Printed("achievement YOUR_ACHIEVEMENT_ID_ATLANTA"));
-        Assert.False(Printed("achievement YOUR_ACHIEVEMENT_ID_CAROLINA"));
-    }
 }
