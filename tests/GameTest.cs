@@ -49,6 +49,18 @@ public abstract class GameTest : IDisposable {
 
     protected static bool Printed(string fragment) { return Engine.Log.Any(l => l.Contains(fragment)); }
 
+    /// <summary>Turns the player's ghosting on and runs him up the field until the first ghost spawns.</summary>
+    protected static GameObject FirstGhost() {
+        MainScene.Player.GetComponent<PlayerGhosting>().enabled = true;
+        Engine.Touch(540, 1900);
+        GameObject ghost = null;
+        for (int i = 0; i < 120 && ghost == null; i++) {
+            Engine.Frame();
+            ghost = Engine.Roots.FirstOrDefault(g => g.name == "Ghost(Clone)");
+        }
+        return ghost;
+    }
+
     public void Dispose() {
         List<string> errors = Engine.Log.Where(l => l.StartsWith("EXCEPTION") || l.StartsWith("ERROR")).ToList();
         if (Directory.Exists(SaveDir)) Directory.Delete(SaveDir, true);

@@ -99,13 +99,7 @@ public class LookTests : GameTest {
             ObscuredPrefs.SetInt("miami_number", 48);
         });
         Do("click MainMenu/Play");
-        MainScene.Player.GetComponent<PlayerGhosting>().enabled = true;
-        Engine.Touch(540, 1900);
-        GameObject ghost = null;
-        for (int i = 0; i < 120 && ghost == null; i++) {
-            Engine.Frame();
-            ghost = Engine.Roots.FirstOrDefault(g => g.name == "Ghost(Clone)");
-        }
+        GameObject ghost = FirstGhost();
         foreach (string part in new[] { "Body", "Head", "ArmL", "ArmR", "LegL", "LegR", "NumberBackLeft", "NumberBackRight", "NumberBackCenter" }) {
             Sprite worn = ghost.transform.Find(part).GetComponent<SpriteRenderer>().sprite;
             Assert.Equal(Part(part), worn == null ? null : worn.name);

@@ -44,13 +44,7 @@ public class SlipTests : GameTest {
     public void AGhostClosesInOnThePlayer() {
         LaunchReturning();
         Do("click MainMenu/Play");
-        MainScene.Player.GetComponent<PlayerGhosting>().enabled = true;
-        Engine.Touch(540, 1900);
-        GameObject ghost = null;
-        for (int i = 0; i < 120 && ghost == null; i++) {
-            Engine.Frame();
-            ghost = Engine.Roots.FirstOrDefault(g => g.name == "Ghost(Clone)");
-        }
+        GameObject ghost = FirstGhost();
         float spawnY = ghost.transform.position.y;
         Engine.Run(0.1f);
         Assert.True(ghost.transform.position.y > spawnY);
