@@ -94,6 +94,7 @@ public class PlayerUnlocker : MonoBehaviour {
 		} else {
 			Instance = this;
 			DontDestroyOnLoad(gameObject);
+			HandleFirstLaunchUnlocks ();
 		}
 	}
 

@@ -11,5 +11,12 @@ public class StartTests : GameTest {
         Assert.True(ObscuredPrefs.GetBool("random"));
         Assert.True(ObscuredPrefs.GetBool("default"));
         Assert.False(ObscuredPrefs.GetBool("philadelphia"));
+        // The team select that opens by itself already shows both as unlocked and new.
+        Assert.Contains("  text Requirements: PRO 1/34\\nUNLOCKED!", Show());
+        Assert.Contains("  image Badge: badge_new", Show());
+        Do("click PlayerSelect/Right");
+        Assert.Contains("  text Name: TEAM BLUE", Show());
+        Assert.Contains("  text Requirements: UNLOCKED!", Show());
+        Assert.Contains("  image Badge: badge_new", Show());
     }
 }
