@@ -145,7 +145,7 @@ public class ChallangeKickController : MonoBehaviour {
     
     void SetInfoText()
     {
-        // Only from state 3 upward do the game-over or score texts show.
+        // Once the kick has resolved, the game-over or score texts show.
         if (state == 0)
         {
             infoText.text = string.Empty;
@@ -154,7 +154,7 @@ public class ChallangeKickController : MonoBehaviour {
         {
             infoText.text = string.Empty;
         }
-        else if (state == 2)
+        else if (state == 2 && kicked)
         {
             infoText.text = string.Empty;
         }

@@ -71,8 +71,8 @@ public class UIGameOver : MonoBehaviour {
 			
 		}
 		
-		// The replay share button is always hidden here, whatever its interactable state above.
-		shareReplay.SetActive(false);
+		// The replay share button is shown, locked above when recording is disabled.
+		shareReplay.SetActive(true);
 		achievements.SetActive(true);
 		
 	}

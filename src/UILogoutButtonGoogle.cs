@@ -26,14 +26,16 @@ public class UILogoutButtonGoogle : MonoBehaviour {
 
 	void UpdateLogoutButton()
 	{
-		// Only the label follows sign-in state; the icon sprites are not set here.
+		// The label and the icon follow sign-in state.
 		if (Social.localUser.authenticated)
 		{
 			subtitle1.text = "LOG OUT";
+			icon.sprite = loggedIn;
 		}
 		else
 		{
 			subtitle1.text = "LOG IN";
+			icon.sprite = loggedOut;
 		}
 
 	}

@@ -33,6 +33,7 @@ public class KickTests : GameTest {
         Engine.Run(1.2f);                                   // the needle swings back to the centre
         Do("click Kick/Action", "click Kick/Action", "wait 1.5");
         Assert.Equal("1", TextAt("Kick/Score"));
+        Assert.Contains("  text Info: GOOD JOB! \\nSCORE: 1", Show());
         Assert.Equal(1, AudioManager.GetInstance().touchdown.playCount);
 
         Do("click Kick/Action");
@@ -86,6 +87,7 @@ public class KickTests : GameTest {
 
         Do("wait 3");
         Assert.True(Printed("FAILED!"));
+        Assert.Contains("  text Info: GAME OVER", Show());
         Assert.Equal(1, AudioManager.GetInstance().gameOver.playCount);
 
         ChallangeKickController before = KickScene.Controller;

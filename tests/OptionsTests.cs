@@ -97,14 +97,17 @@ public class OptionsTests : GameTest {
         Do("click MainMenu/Options", "click Options/LogIn");
         Assert.True(Printed("PHONE ALERT: Failed to sign in"));
         Assert.Equal("LOG IN", TextAt("Options/LogIn/Label"));
+        Assert.True(Has("image AndroidOnly/LogIn/Icon: google_logged_out"));
 
         PlayGamesPlatform.AddTestAccount();
         Do("click Options/LogIn");
         Assert.True(Social.localUser.authenticated);
         Assert.Equal("LOG OUT", TextAt("Options/LogIn/Label"));
+        Assert.True(Has("image AndroidOnly/LogIn/Icon: google_logged_in"));
         Do("click Options/LogIn");
         Assert.False(Social.localUser.authenticated);
         Assert.Equal("LOG IN", TextAt("Options/LogIn/Label"));
+        Assert.True(Has("image AndroidOnly/LogIn/Icon: google_logged_out"));
     }
 
     [Fact]

@@ -140,17 +140,18 @@ public class ServicesTests : GameTest {
     }
 
     [Fact]
-    public void SharingAReplayCarriesTheScoreAndTheTeamName() {
+    public void SharingAReplayCarriesTheScoreAndTheTeamNameAndIsLockedWithAutoRecordOff() {
         LaunchReturning();
         RunTwoTouchdownsToGameOver();
-        // The game-over screen keeps its replay button hidden, so its handler is called directly.
-        Assert.False(Commands.Find("GameOver/ShareReplay").activeSelf);
-        Commands.Find("GameOver").GetComponent<UIGameOver>().ShareEveryplay();
-        Engine.Frame();
+        Do("click GameOver/ShareReplay");
         Assert.Equal(2, Everyplay.Metadata["Score"]);
         Assert.Equal("Team Blue", Everyplay.Metadata["Team"]);
         Assert.True(Printed("PHONE: Everyplay opens the sharing window"));
         Assert.False(Everyplay.IsRecording());
+
+        LaunchReturning(() => ObscuredPrefs.SetBool("DisableRecording", true));
+        RunTwoTouchdownsToGameOver();
+        Assert.Contains("  button ShareReplay (locked)", Show());
     }
 
     // ------------------------------------------------------------------ 16. share a score
