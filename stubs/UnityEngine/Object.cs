@@ -26,6 +26,7 @@ namespace UnityEngine {
         public static implicit operator bool(Object o) { return !IsNull(o); }
 
         public override bool Equals(object other) {
+            if (ReferenceEquals(this, other)) return true;
             Object o = other as Object;
             if (o == null && other != null) return false;
             return this == o;
