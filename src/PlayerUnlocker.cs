@@ -99,7 +99,6 @@ public class PlayerUnlocker : MonoBehaviour {
 	}
 
 	void Start () {
-		HandleFirstLaunchUnlocks ();
 		BugfixUnlockTwiceInARow ();
 	}
 
@@ -140,7 +139,7 @@ public class PlayerUnlocker : MonoBehaviour {
         Debug.Log("Locking all teams and uniforms");
         Unibiller.clearTransactions();
         // Wipes every saved key, including FirstLaunchUnlocks, so random and default are granted
-        // again on the next Start.
+        // again on the next launch.
         ObscuredPrefs.DeleteAll();
         PlayerPrefs.DeleteAll();
 	}
