@@ -22,10 +22,9 @@ public class AdsTapdaq : MonoBehaviour
 			Tapdaq.hasInterstitialsAvailableForOrientation += new Tapdaq.hasInterstitialsAvailableForOrientationDelegate (LoadAd);
 			StartCoroutine (TimeOut ());
 			didTryToShow = true;
+			// Only the instance that subscribed persists across scene loads.
+			DontDestroyOnLoad (gameObject);
 		}
-
-		// Runs even when nothing was subscribed, so every instance persists across scene loads.
-		DontDestroyOnLoad (gameObject);
 	}
 
 	IEnumerator TimeOut ()

@@ -151,7 +151,7 @@ public class ChallangeKickBall : MonoBehaviour {
     private void PredictStopPosition()
     {
         Debug.Log("Start kick velocity = " + rb.velocity);
-        Vector3 endPos = transform.position + (Vector3)(rb.velocity * rb.drag);
+        Vector3 endPos = transform.position + (Vector3)(rb.velocity / rb.drag);
         Debug.Log("Predicted position = " + endPos.x + ", " + endPos.y);
     }
 

@@ -265,8 +265,10 @@ public class ChallangeKickController : MonoBehaviour {
 
     public void Success()
     {
+        // Only a pending kick scores, so a ball re-entering a Goal trigger or going in after a
+        // fail counts nothing.
+        if (!kicked) return;
         kicked = false;
-        // Can run more than once per kick if the ball re-enters a Goal trigger.
         score++;
 
         scoreText.text = score.ToString();

@@ -60,8 +60,8 @@ public class ColorHSVA{
             return new Color(value, value, value, alpha);
         }
 
-        // Only one wrap is done, so hues above 720 stay out of range.
-        if (hue > 360)
+        // Only one wrap is done, so hues of 720 and above stay out of range.
+        if (hue >= 360)
         {
             hue -= 360;
         }

@@ -53,9 +53,9 @@ public class PlayerGhosting : MonoBehaviour
         ghost.transform.position = transform.position;
         ghost.transform.localRotation = transform.localRotation;
         activeGhosts.Add(ghost);
-        // Each ghost's life comes from ghostTimes in spawn order; ghostNo only grows, so
-        // ghostTimes needs an entry for every spawn.
-        Destroy(ghost, ghostTimes[ghostNo]);
+        // Each ghost's life comes from ghostTimes in spawn order; ghosts past its end take the
+        // last entry.
+        Destroy(ghost, ghostTimes[Mathf.Min(ghostNo, ghostTimes.Length - 1)]);
         ghostNo++;
     }
 }

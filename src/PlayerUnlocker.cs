@@ -150,7 +150,7 @@ public class PlayerUnlocker : MonoBehaviour {
 		// Loops over every ID, so "random" also gets an away flag and counts in
 		// GetUnlockedAwaysAmount.
 		for (int i = 0; i < IDs.Length; i++) {
-			UnlockTeam (IDs [i]);
+			UnlockTeam (IDs [i], i >= 35);
 			UnlockAway (IDs [i]);
 		}
 	}

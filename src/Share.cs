@@ -45,6 +45,7 @@ public class Share : MonoBehaviour {
 		screenshot.Apply ();
 
 		imgBytes = screenshot.EncodeToPNG ();
+		Destroy (screenshot);
 		imgLength = (uint)imgBytes.Length;
 		// A file name with seconds precision, so two shares within one second write to the same
 		// file.
@@ -70,7 +71,7 @@ public class Share : MonoBehaviour {
 			intentObject.Call<AndroidJavaObject> ("putExtra", intentClass.GetStatic<string> ("EXTRA_STREAM"), uriObject);
 			intentObject.Call<AndroidJavaObject> ("putExtra", intentClass.GetStatic<string> ("EXTRA_TEXT"), textForSharing);
 			intentObject.Call<AndroidJavaObject> ("putExtra", intentClass.GetStatic<string> ("EXTRA_SUBJECT"), subjectTitle);
-			intentObject.Call<AndroidJavaObject> ("setType", "image/jpeg");
+			intentObject.Call<AndroidJavaObject> ("setType", "image/png");
 
 			AndroidJavaClass unity = new AndroidJavaClass ("com.unity3d.player.UnityPlayer");
 			AndroidJavaObject currentActivity = unity.GetStatic<AndroidJavaObject> ("currentActivity");

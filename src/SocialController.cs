@@ -40,10 +40,7 @@ public class SocialController : MonoBehaviour {
     const string stlouis = "YOUR_ACHIEVEMENT_ID_STLOUIS";
     const string sanfrancisco = "YOUR_ACHIEVEMENT_ID_SANFRANCISCO";
     const string seattle = "YOUR_ACHIEVEMENT_ID_SEATTLE";
-    /// <summary>
-    /// Unlike the other entries, this is also used as the prefs key in CheckAchievements.
-    /// </summary>
-    const string tdhero = "tdhero"; //SECRET TEAM!
+    const string tdhero = "YOUR_ACHIEVEMENT_ID_TDHERO"; //SECRET TEAM!
 
     private static SocialController instance;
 
@@ -57,7 +54,7 @@ public class SocialController : MonoBehaviour {
         // Runs even on a duplicate that is about to be destroyed, so activation and sign-in may be
         // tried from each scene load.
         PlayGamesPlatform.Activate();
-        // Once a sign-in fails, automatic sign-in stays off until a later Auth succeeds; LogIn and
+        // Once a sign-in fails, automatic sign-in stays off until a later Auth or LogIn succeeds;
         // the Show methods do not clear the flag.
         if(!Social.localUser.authenticated && !ObscuredPrefs.GetBool ("CanceledLogin")){
             Auth();
@@ -203,7 +200,7 @@ public class SocialController : MonoBehaviour {
             if (ObscuredPrefs.GetBool ("seattle")) {
                 UnlockAchievement (seattle);
             }
-            if (ObscuredPrefs.GetBool (tdhero)) {
+            if (ObscuredPrefs.GetBool ("tdhero")) {
                 UnlockAchievement (tdhero);
             }
         }
@@ -263,6 +260,7 @@ public class SocialController : MonoBehaviour {
 		Social.localUser.Authenticate((bool success) => {
 			if (success) {
 				Debug.Log("You've logged in");
+				ObscuredPrefs.SetBool ("CanceledLogin", false);
 			} else {
 				Debug.Log("You've failed to log in");
 				ShowNativeAuthError();

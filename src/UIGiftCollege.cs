@@ -56,6 +56,10 @@ public class UIGiftCollege : MonoBehaviour {
 			
 			buttonClose.SetActive(false);
 			
+		} else {
+			
+			buttonClose.SetActive(true);
+			
 		}
 		
 	}
@@ -224,6 +228,12 @@ public class UIGiftCollege : MonoBehaviour {
 				
 		Debug.Log("Button Draw");
 
+		// With every college team unlocked there is nothing to draw, so the gift is kept.
+		if (lockedCollegeIDs.Count == 0) {
+			ButtonClose();
+			return;
+		}
+
 		// Counters update before Reward so the next threshold applies even if the draw is
 		// interrupted; Save below writes them out.
 		ObscuredPrefs.SetInt("GiftsOpened", ObscuredPrefs.GetInt("GiftsOpened") + 1);
@@ -244,8 +254,7 @@ public class UIGiftCollege : MonoBehaviour {
 		AudioManager.GetInstance().PlayCrowdCheer();
 		AudioManager.GetInstance().Invoke("PlayHutHutHut", 1f);
 
-		// Throws if every college team is already unlocked, since Range(0, 0) returns 0 on an
-		// empty list.
+		// ButtonDraw only gets here while a college team is still locked.
 		rewardID = lockedCollegeIDs[Random.Range(0, lockedCollegeIDs.Count)];
 
 		Debug.Log("Randomized reward = " + rewardID);

@@ -93,9 +93,8 @@ public class UILoadShopData : MonoBehaviour
                 continue;
             }
             var vals = lin.Split(';');
-            // Lines with fewer than two fields or starting with # are skipped; a line with exactly
-            // two fields still reaches vals[2] below and throws.
-            if (vals.Length < 2 || vals[0].StartsWith("#"))
+            // Lines with fewer than three fields or starting with # are skipped.
+            if (vals.Length < 3 || vals[0].StartsWith("#"))
             {
                 continue;
             }

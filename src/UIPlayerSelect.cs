@@ -376,19 +376,20 @@ public class UIPlayerSelect : MonoBehaviour {
     }
 
     /// <summary>
-    /// Only the arrow at the current end is hidden. The opposite arrow keeps whatever state it had
-    /// before.
+    /// Only the arrow at the current end is hidden; the opposite arrow shows.
     /// </summary>
     private void SetArrowButtons()
     {
         if (selectedPlayerIndex == 0)
         {
             buttonLeft.SetActive(false);
+            buttonRight.SetActive(true);
         }
 
         else if (selectedPlayerIndex == amountOfPlayers - 1)
         {
             buttonRight.SetActive(false);
+            buttonLeft.SetActive(true);
         }
 
         else

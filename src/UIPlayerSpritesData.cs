@@ -47,8 +47,8 @@ public class UIPlayerSpritesData : MonoBehaviour
         {
             Instance = this;
             // Without this, loading another scene would destroy the kept instance while Instance
-            // still referred to it.
-            DontDestroyOnLoad(gameObject);
+            // still referred to it. Edit mode has no scene loads, and there the call would throw.
+            if (Application.isPlaying) DontDestroyOnLoad(gameObject);
             CreateDictionaries();
         }
         else

@@ -6,8 +6,8 @@ public class VelocityCollider : MonoBehaviour {
 
     public Collider2D affectedCollider;
 
-    public float velocityBelowThreshold = 1;
-    public float velocityAboveThreshold = 1000;
+    public float velocityBelowThreshold = 1000;
+    public float velocityAboveThreshold = 1;
 
     bool conditionsMet;
 
@@ -20,7 +20,7 @@ public class VelocityCollider : MonoBehaviour {
     void CheckVelocity()
     {
         // The collider is enabled only when speed is below the first value and above the second at
-        // once; with the defaults 1 and 1000 that never holds.
+        // once; with the defaults that is between 1 and 1000.
         conditionsMet = (targetRigidbody.velocity.magnitude < velocityBelowThreshold)
                      && (targetRigidbody.velocity.magnitude > velocityAboveThreshold);
     }

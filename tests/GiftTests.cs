@@ -76,6 +76,28 @@ public class GiftTests : GameTest {
     }
 
     [Fact]
+    public void AfterTheFirstGiftThePanelCanBeClosedAgain() {
+        LaunchReturning();
+        Do("click MainMenu/Gift");
+        Assert.DoesNotContain("  button Close", Show());
+        Do("click GiftCollege/Draw", "click GiftCollege/Customize", "wait 0.5", "click PlayerSelectCollege/Done", "click MainMenu/Gift");
+        Assert.Contains("  button Close", Show());
+        Do("click GiftCollege/Close");
+        Assert.False(Open("GiftCollege"));
+    }
+
+    [Fact]
+    public void WithEveryCollegeTeamBoughtTheDrawKeepsTheGift() {
+        LaunchReturning(() => GiftReady(false));
+        Unibiller.SellForTests("com.ixbedor.touchdownhero2.unlockall", "$4.99");
+        Do("click MainMenu/Teams", "click PlayerSelect/UnlockAllFlag", "click PlayerSelect/UnlockAll/Buy", "wait 1",
+           "click PlayerSelect/Back", "click MainMenu/Gift", "click GiftCollege/Draw");
+        Assert.Equal(2, ObscuredPrefs.GetInt("GiftsOpened"));
+        Assert.Equal(10, ObscuredPrefs.GetInt("GiftTDs"));
+        Assert.False(Open("GiftCollege"));
+    }
+
+    [Fact]
     public void CustomiseFromTheGiftOpensTheCollegeCustomiserAndDoneKeepsTheTeam() {
         LaunchReturning(() => GiftReady(true));
         Do("click MainMenu/Gift", "click GiftCollege/Draw", "click GiftCollege/Customize", "wait 0.5");

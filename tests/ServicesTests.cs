@@ -114,7 +114,7 @@ public class ServicesTests : GameTest {
         Assert.Equal(5, PlayGamesPlatform.ReportedScores["YOUR_LEADERBOARD_ID_BEST"]);   // not this run's 2
         Assert.Equal(12, PlayGamesPlatform.ReportedScores["YOUR_LEADERBOARD_ID_TOTAL"]);
         Assert.Equal(100.0, PlayGamesPlatform.ReportedProgress["YOUR_ACHIEVEMENT_ID_BUFFALO"]);
-        Assert.Equal(100.0, PlayGamesPlatform.ReportedProgress["tdhero"]);
+        Assert.Equal(100.0, PlayGamesPlatform.ReportedProgress["YOUR_ACHIEVEMENT_ID_TDHERO"]);
         Assert.False(PlayGamesPlatform.ReportedProgress.ContainsKey("YOUR_ACHIEVEMENT_ID_MIAMI"));
     }
 

@@ -20,6 +20,16 @@ public class SlipTests : GameTest {
     }
 
     [Fact]
+    public void GhostsPastTheirListOfLifetimesStillFade() {
+        LaunchReturning();
+        Do("click MainMenu/Play");
+        MainScene.Player.GetComponent<PlayerGhosting>().ghostTimes = new[] { 0.3f, 0.2f };
+        FirstGhost();
+        Engine.Run(1f);
+        Assert.InRange(Engine.Roots.Count(g => g.name == "Ghost(Clone)"), 1, 10);
+    }
+
+    [Fact]
     public void AfterAProRunTheRatePopupFrameIsThePros() {
         LaunchReturning(() => ObscuredPrefs.SetInt("GamesPlayed", 3));
         Do("click MainMenu/Play", "touch 1080 1100", "wait 2", "key escape");

@@ -1,5 +1,7 @@
 // Jobs 7 and 8: the team select and its customise panel, through buttons, arrows and drags.
+using System;
 using System.Collections.Generic;
+using System.IO;
 using CodeStage.AntiCheat.ObscuredTypes;
 using UnityEngine;
 using UnityEngine.UI;
@@ -142,6 +144,19 @@ public class TeamSelectTests : GameTest {
         Do("key escape");
         Assert.False(Open("PlayerSelect"));
         Assert.True(Open("MainMenu"));
+    }
+
+    [Fact]
+    public void AShopLineWithoutItsPositionIsSkipped() {
+        string data = Path.Combine(SaveDir, "data");
+        foreach (string file in new[] { "I2Languages.csv", "_TDNS/DATA/TDH2SHOP.csv", "_TDNS/DATA/TDH2SHOP_COLLEGE.csv" }) {
+            Directory.CreateDirectory(Path.GetDirectoryName(Path.Combine(data, file)));
+            File.Copy(Path.Combine(AppContext.BaseDirectory, file), Path.Combine(data, file));
+        }
+        File.AppendAllText(Path.Combine(data, "_TDNS/DATA/TDH2SHOP.csv"), "\nextra;EXTRA\n");
+        Commands.Start(data, SaveDir);
+        Do("wait 0.5");
+        Assert.Equal(35, Commands.Find("PlayerSelect/Players").transform.childCount);
     }
 
     // ------------------------------------------------------------------ job 8

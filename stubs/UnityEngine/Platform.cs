@@ -26,6 +26,9 @@ namespace UnityEngine {
 
         public static bool isEditor { get { return false; } }
 
+        /// <summary>The start only ever plays; there is no edit mode here.</summary>
+        public static bool isPlaying { get { return true; } }
+
         /// <summary>Loads the scene at the end of the frame.</summary>
         public static void LoadLevel(int index) { Engine.RequestLoad(index); }
 

@@ -162,6 +162,7 @@ namespace UnityEngine {
         public static float Abs(float v) { return Math.Abs(v); }
         public static int Abs(int v) { return Math.Abs(v); }
         public static float Min(float a, float b) { return a < b ? a : b; }
+        public static int Min(int a, int b) { return a < b ? a : b; }
 
         public static float Min(params float[] values) {
             if (values.Length == 0) return 0f;
