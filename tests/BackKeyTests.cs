@@ -1,4 +1,4 @@
-// Job 19: the back key's branches in their order, the quit popup, animated show and hide, and the
+// The back key's branches in their order, the quit popup, animated show and hide, and the
 // app sent to the background. Through the main scene and the start's commands.
 using CodeStage.AntiCheat.ObscuredTypes;
 using UnityEngine;

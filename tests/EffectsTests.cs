@@ -1,4 +1,4 @@
-// Job 20: UI effects and helpers. The blinking gift flag is on the main menu; no screen carries the
+// UI effects and helpers. The blinking gift flag is on the main menu; no screen carries the
 // others, so each goes on an object of its own in an empty world.
 using System;
 using System.Collections.Generic;

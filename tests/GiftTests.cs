@@ -1,4 +1,4 @@
-// Job 9, the college gift after the free first one (SlipTests covers that): locked, ad, draw,
+// The college gift after the free first one (SlipTests covers that): locked, ad, draw,
 // customise.
 using CodeStage.AntiCheat.ObscuredTypes;
 using UnityEngine;

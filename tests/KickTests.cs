@@ -1,4 +1,4 @@
-// Job 12: the kick challenge (scene 2), reached from the main menu's kick popup.
+// The kick challenge (scene 2), reached from the main menu's kick popup.
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;

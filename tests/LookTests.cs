@@ -1,4 +1,4 @@
-// Job 11: the player's look, dressed by PlayerSkin from the saved team, kit, skin, sleeves and number.
+// The player's look, dressed by PlayerSkin from the saved team, kit, skin, sleeves and number.
 using System.Collections.Generic;
 using System.Linq;
 using CodeStage.AntiCheat.ObscuredTypes;

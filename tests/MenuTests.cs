@@ -1,4 +1,4 @@
-// Jobs 1 (start, beyond StartTests) and 2 (main menu), through the main scene and the start's commands.
+// The start (beyond StartTests) and the main menu, through the main scene and the start's commands.
 using System.Linq;
 using CodeStage.AntiCheat.ObscuredTypes;
 using UnityEngine;
@@ -17,7 +17,7 @@ public class MenuTests : GameTest {
         return go.activeInHierarchy && (image == null || image.enabled);
     }
 
-    // ------------------------------------------------------------------ job 1: start
+    // ------------------------------------------------------------------ start
 
     [Fact]
     public void AReturningPlayerStartsOnTheMenuWithSavedSoundAndFullVolumeAfterAQuarterSecond() {
@@ -92,7 +92,7 @@ public class MenuTests : GameTest {
         Assert.False(Printed("Tapdaq shows"));
     }
 
-    // ------------------------------------------------------------------ job 2: main menu
+    // ------------------------------------------------------------------ main menu
 
     [Fact]
     public void MenuButtonsReachTheirScreensAndTheShopsPanelToggles() {

@@ -1,4 +1,4 @@
-// Job 6, the options screen: each setting through its button or slider.
+// The options screen: each setting through its button or slider.
 using CodeStage.AntiCheat.ObscuredTypes;
 using GooglePlayGames;
 using UnityEngine;

@@ -1,4 +1,4 @@
-// Job 17, purchases through the options and team-select buttons; the store stand-in refuses unless
+// Purchases through the options and team-select buttons; the store stand-in refuses unless
 // the test makes it sell (Unibiller.SellForTests) or marks an item owned (Unibiller.OwnForTests).
 using CodeStage.AntiCheat.ObscuredTypes;
 using Xunit;

@@ -1,4 +1,4 @@
-// Jobs 3 (a run), 4 (pause) and 5 (game over), through the main scene and the start's commands.
+// A run, pause and game over, through the main scene and the start's commands.
 using CodeStage.AntiCheat.ObscuredTypes;
 using UnityEngine;
 using UnityEngine.Audio;
@@ -27,7 +27,7 @@ public class RunTests : GameTest {
         Do(Tackle, "wait 1", "lift", "key escape");
     }
 
-    // ------------------------------------------------------------------ job 3: a run
+    // ------------------------------------------------------------------ a run
 
     [Fact]
     public void ARunScoresATouchdownAndBackOnTheTackledScreenEndsIt() {
@@ -92,7 +92,7 @@ public class RunTests : GameTest {
         Assert.False(Printed("PHONE: Everyplay starts recording"));
     }
 
-    // ------------------------------------------------------------------ job 4: pause
+    // ------------------------------------------------------------------ pause
 
     [Fact]
     public void BackPausesTheRunAndResumeRestoresTimeAndSound() {
@@ -142,7 +142,7 @@ public class RunTests : GameTest {
         Assert.Equal(-100f, Mixer("MusicVolume"));
     }
 
-    // ------------------------------------------------------------------ job 5: game over
+    // ------------------------------------------------------------------ game over
 
     [Fact]
     public void GameOverSavesTheRunAndShowsThisRunAndTheBest() {

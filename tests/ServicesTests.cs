@@ -1,5 +1,5 @@
-// Jobs 13 (sound), 14 (sign-in, leaderboards, achievements), 15 (replays), 16 (share a score) and
-// 18 (cloud progress): the phone services behind the screens, seen through what the stand-ins keep.
+// Sound, sign-in, leaderboards, achievements, replays, sharing a score and cloud progress: the
+// phone services behind the screens, seen through what the stand-ins keep.
 using System.IO;
 using System.Linq;
 using CodeStage.AntiCheat.ObscuredTypes;

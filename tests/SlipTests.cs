@@ -1,4 +1,4 @@
-// The plain slips of issue 7, each through the code path that showed it.
+// Plain slips in the game's scripts, each through the code path that showed it.
 using System.Linq;
 using CodeStage.AntiCheat.ObscuredTypes;
 using UnityEngine;

@@ -1,4 +1,4 @@
-// Jobs 7 and 8: the team select and its customise panel, through buttons, arrows and drags.
+// The team select and its customise panel, through buttons, arrows and drags.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -23,7 +23,7 @@ public class TeamSelectTests : GameTest {
         ObscuredPrefs.SetInt("default_number", number);
     }
 
-    // ------------------------------------------------------------------ job 7
+    // ------------------------------------------------------------------ team select
 
     [Fact]
     public void TheCarouselBrowsesTeamsGreysLockedOnesAndSelectsAnUnlockedOne() {
@@ -159,7 +159,7 @@ public class TeamSelectTests : GameTest {
         Assert.Equal(35, Commands.Find("PlayerSelect/Players").transform.childCount);
     }
 
-    // ------------------------------------------------------------------ job 8
+    // ------------------------------------------------------------------ customise panel
 
     [Fact]
     public void CustomiseCyclesTheSkinToneBothWaysAndDoneGoesBackToTheCarousel() {

@@ -1,4 +1,4 @@
-// Job 10, the unlock rules of PlayerUnlocker: after a run, and on the live unlocker for the rules a
+// The unlock rules of PlayerUnlocker: after a run, and on the live unlocker for the rules a
 // one-touchdown run cannot reach.
 using CodeStage.AntiCheat.ObscuredTypes;
 using Xunit;
