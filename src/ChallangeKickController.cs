@@ -255,12 +255,12 @@ public class ChallangeKickController : MonoBehaviour {
         ballHolderAnimator.SetTrigger("Kick");
         
         // Power drives the vertical force, up to 1750; aim drives the horizontal force.
-        float x = golfAim.GetNormalizedPower() * KICK_POWER;
-        float y = golfAim.GetNormalizedAim() * MAX_POWER_HORIZONTAL;
+        float forceY = golfAim.GetNormalizedPower() * KICK_POWER;
+        float forceX = golfAim.GetNormalizedAim() * MAX_POWER_HORIZONTAL;
 
         //kick it, rotate it, golf it
-        ballRB.AddTorque(y/10);
-        ballRB.AddForce(new Vector2(y, x));
+        ballRB.AddTorque(forceX/10);
+        ballRB.AddForce(new Vector2(forceX, forceY));
     }
 
     public void Success()

@@ -95,51 +95,43 @@ public static class ICloudController
 	/// </summary>
 	static void SaveMisc()
 	{
-        int y = ObscuredPrefs.GetInt("HighScore");
-        int z = JCloudData.GetInt("HighScore");
-        if (y > z)
+        int highScore = ObscuredPrefs.GetInt("HighScore");
+        int cloudHighScore = JCloudData.GetInt("HighScore");
+        if (highScore > cloudHighScore)
         {
-            JCloudData.SetInt("HighScore", y);
+            JCloudData.SetInt("HighScore", highScore);
         }
-        int a = ObscuredPrefs.GetInt("TotalScore");
-        int b = JCloudData.GetInt("TotalScore");
-        if (a > b)
+        int totalScore = ObscuredPrefs.GetInt("TotalScore");
+        int cloudTotalScore = JCloudData.GetInt("TotalScore");
+        if (totalScore > cloudTotalScore)
         {
-            JCloudData.SetInt("TotalScore", a);
+            JCloudData.SetInt("TotalScore", totalScore);
         }
-        int c = ObscuredPrefs.GetInt("GamesPlayed");
-        int d = JCloudData.GetInt("GamesPlayed");
-        if (c > d)
+        int gamesPlayed = ObscuredPrefs.GetInt("GamesPlayed");
+        int cloudGamesPlayed = JCloudData.GetInt("GamesPlayed");
+        if (gamesPlayed > cloudGamesPlayed)
         {
-            JCloudData.SetInt("GamesPlayed", c);
+            JCloudData.SetInt("GamesPlayed", gamesPlayed);
         }
-        int e = ObscuredPrefs.GetInt("GiftsOpened");
-        int f = JCloudData.GetInt("GiftsOpened");
-        if (e > f)
+        int giftsOpened = ObscuredPrefs.GetInt("GiftsOpened");
+        int cloudGiftsOpened = JCloudData.GetInt("GiftsOpened");
+        if (giftsOpened > cloudGiftsOpened)
         {
-            JCloudData.SetInt("GiftsOpened", e);
+            JCloudData.SetInt("GiftsOpened", giftsOpened);
         }
-        bool g = ObscuredPrefs.GetBool("Rated");
-        int h = JCloudData.GetInt("Rated");
-        if (g)
+        if (ObscuredPrefs.GetBool("Rated"))
         {
             JCloudData.SetInt("Rated", 1);
         }
-        bool i = ObscuredPrefs.GetBool("Liked");
-        int j = JCloudData.GetInt("Liked");
-        if (i)
+        if (ObscuredPrefs.GetBool("Liked"))
         {
             JCloudData.SetInt("Liked", 1);
         }
-        bool k = ObscuredPrefs.GetBool("AdsRemoved");
-        int l = JCloudData.GetInt("AdsRemoved");
-        if (k)
+        if (ObscuredPrefs.GetBool("AdsRemoved"))
         {
             JCloudData.SetInt("AdsRemoved", 1);
         }
-        bool m = ObscuredPrefs.GetBool("UnlockAll");
-        int n = JCloudData.GetInt("UnlockAll");
-        if (m)
+        if (ObscuredPrefs.GetBool("UnlockAll"))
         {
             JCloudData.SetInt("UnlockAll", 1);
         }
@@ -150,52 +142,52 @@ public static class ICloudController
     /// </summary>
     static void LoadMisc()
     {
-        int y = ObscuredPrefs.GetInt("HighScore");
-        int z = JCloudData.GetInt("HighScore");
-        if (z > y)
+        int highScore = ObscuredPrefs.GetInt("HighScore");
+        int cloudHighScore = JCloudData.GetInt("HighScore");
+        if (cloudHighScore > highScore)
         {
-            ObscuredPrefs.SetInt("HighScore", z);
+            ObscuredPrefs.SetInt("HighScore", cloudHighScore);
         }
-        int a = ObscuredPrefs.GetInt("TotalScore");
-        int b = JCloudData.GetInt("TotalScore");
-        if (b > a)
+        int totalScore = ObscuredPrefs.GetInt("TotalScore");
+        int cloudTotalScore = JCloudData.GetInt("TotalScore");
+        if (cloudTotalScore > totalScore)
         {
-            ObscuredPrefs.SetInt("TotalScore", b);
+            ObscuredPrefs.SetInt("TotalScore", cloudTotalScore);
         }
-        int c = ObscuredPrefs.GetInt("GamesPlayed");
-        int d = JCloudData.GetInt("GamesPlayed");
-        if (d > c)
+        int gamesPlayed = ObscuredPrefs.GetInt("GamesPlayed");
+        int cloudGamesPlayed = JCloudData.GetInt("GamesPlayed");
+        if (cloudGamesPlayed > gamesPlayed)
         {
-            ObscuredPrefs.SetInt("GamesPlayed", d);
+            ObscuredPrefs.SetInt("GamesPlayed", cloudGamesPlayed);
         }
-        int e = ObscuredPrefs.GetInt("GiftsOpened");
-        int f = JCloudData.GetInt("GiftsOpened");
-        if (f > e)
+        int giftsOpened = ObscuredPrefs.GetInt("GiftsOpened");
+        int cloudGiftsOpened = JCloudData.GetInt("GiftsOpened");
+        if (cloudGiftsOpened > giftsOpened)
         {
-            ObscuredPrefs.SetInt("GiftsOpened", f);
+            ObscuredPrefs.SetInt("GiftsOpened", cloudGiftsOpened);
         }
-        bool g = ObscuredPrefs.GetBool("Rated");
-        int h = JCloudData.GetInt("Rated");
+        bool rated = ObscuredPrefs.GetBool("Rated");
+        int cloudRated = JCloudData.GetInt("Rated");
         // Only sets the flag when it is off locally and the cloud holds exactly 1.
-        if (!g && h == 1)
+        if (!rated && cloudRated == 1)
         {
             ObscuredPrefs.SetBool("Rated", true);
         }
-        bool i = ObscuredPrefs.GetBool("Liked");
-        int j = JCloudData.GetInt("Liked");
-        if (!i && j == 1)
+        bool liked = ObscuredPrefs.GetBool("Liked");
+        int cloudLiked = JCloudData.GetInt("Liked");
+        if (!liked && cloudLiked == 1)
         {
             ObscuredPrefs.SetBool("Liked", true);
         }
-        bool k = ObscuredPrefs.GetBool("AdsRemoved");
-        int l = JCloudData.GetInt("AdsRemoved");
-        if (!k && l == 1)
+        bool adsRemoved = ObscuredPrefs.GetBool("AdsRemoved");
+        int cloudAdsRemoved = JCloudData.GetInt("AdsRemoved");
+        if (!adsRemoved && cloudAdsRemoved == 1)
         {
             ObscuredPrefs.SetBool("AdsRemoved", true);
         }
-        bool m = ObscuredPrefs.GetBool("UnlockAll");
-        int n = JCloudData.GetInt("UnlockAll");
-        if (!m && n == 1)
+        bool unlockAll = ObscuredPrefs.GetBool("UnlockAll");
+        int cloudUnlockAll = JCloudData.GetInt("UnlockAll");
+        if (!unlockAll && cloudUnlockAll == 1)
         {
             ObscuredPrefs.SetBool("UnlockAll", true);
         }

@@ -585,9 +585,9 @@ public class PlayerSkinController : MonoBehaviour {
 		int randomSkin = UnityEngine.Random.Range (0, availableSkins.Count);
 
 		// This yields 0 or 1.
-		int btn = UnityEngine.Random.Range (0, 2);
+		int coin = UnityEngine.Random.Range (0, 2);
 
-		if (btn > 0) { //50% chance to switch unique color
+		if (coin > 0) { //50% chance to switch unique color
 			// The away flag is only ever set here, never cleared. A kit already on its away colour
 			// stays on it when the coin comes up 0. The flag is set only if "<id>_away_unlocked"
 			// is true.
@@ -736,12 +736,12 @@ public class PlayerSkinController : MonoBehaviour {
 	/// </summary>
 	public int GetPlayerNumber () {
 
-		int i = ObscuredPrefs.GetInt (currentPlayer + "_number");
-		if (i == 0) {
-			i = UnityEngine.Random.Range (1, 100);
-			ObscuredPrefs.SetInt (currentPlayer + "_number", i);
+		int number = ObscuredPrefs.GetInt (currentPlayer + "_number");
+		if (number == 0) {
+			number = UnityEngine.Random.Range (1, 100);
+			ObscuredPrefs.SetInt (currentPlayer + "_number", number);
 		}
-		return i;
+		return number;
 
 	}
 

@@ -414,11 +414,11 @@ public class UIFrontPlayerShop : MonoBehaviour {
 				numberLeft.gameObject.SetActive(true);
 				numberRight.gameObject.SetActive(true);
 
-				int number2 = number % 10;
-				int number1 = (number - number2) / 10;
+				int playerNumberRight = number % 10;
+				int playerNumberLeft = (number - playerNumberRight) / 10;
 
-				numberLeft.sprite = uiPlayerSpritesData.numbersFront[number1];
-				numberRight.sprite = uiPlayerSpritesData.numbersFront[number2];
+				numberLeft.sprite = uiPlayerSpritesData.numbersFront[playerNumberLeft];
+				numberRight.sprite = uiPlayerSpritesData.numbersFront[playerNumberRight];
 
 			}
 

@@ -53,8 +53,8 @@ public class UILoadShopData : MonoBehaviour
     {
         // Children are copied to a list first because destroying them while enumerating the
         // transform would change the collection being walked.
-        var temp = transform.Cast<Transform>().ToList();
-        foreach (var child in temp)
+        var children = transform.Cast<Transform>().ToList();
+        foreach (var child in children)
         {
             DestroyImmediate(child.gameObject);
         }
@@ -79,37 +79,35 @@ public class UILoadShopData : MonoBehaviour
 
         // Path is relative to the project's Assets folder, so this only finds files inside the
         // project.
-        var stream = Application.dataPath + "/_TDNS/DATA/" + fName;
-        var c = 0;
-        if (!File.Exists(stream))
+        var path = Application.dataPath + "/_TDNS/DATA/" + fName;
+        if (!File.Exists(path))
         {
-            Debug.Log("ERROR LOADING file " + stream);
+            Debug.Log("ERROR LOADING file " + path);
             return;
         }
-        foreach (var lin in File.ReadAllLines(stream))
+        foreach (var line in File.ReadAllLines(path))
         {
-            if (string.IsNullOrEmpty(lin))
+            if (string.IsNullOrEmpty(line))
             {
                 continue;
             }
-            var vals = lin.Split(';');
+            var vals = line.Split(';');
             // Lines with fewer than three fields or starting with # are skipped.
             if (vals.Length < 3 || vals[0].StartsWith("#"))
             {
                 continue;
             }
-            var n = Instantiate(playerPrefab) as GameObject;
-            n.transform.SetParent(this.transform);
-            n.GetComponent<RectTransform>().localScale = Vector3.one * 7.0f;
-            n.GetComponent<RectTransform>().localPosition = Vector3.zero;
-            var up = n.GetComponent<UIFrontPlayerShop>();
-            playerList.Add(up);
-            up.SetID(vals[0]);
-            up.SetName(vals[1]);
+            var entry = Instantiate(playerPrefab);
+            entry.transform.SetParent(this.transform);
+            entry.GetComponent<RectTransform>().localScale = Vector3.one * 7.0f;
+            entry.GetComponent<RectTransform>().localPosition = Vector3.zero;
+            var shopPlayer = entry.GetComponent<UIFrontPlayerShop>();
+            playerList.Add(shopPlayer);
+            shopPlayer.SetID(vals[0]);
+            shopPlayer.SetName(vals[1]);
             // int.Parse throws on a non-numeric third field, which stops the load partway with
             // load still set, so it retries every frame.
-            up.SetShopPosition(int.Parse(vals[2]));
-            c++;
+            shopPlayer.SetShopPosition(int.Parse(vals[2]));
         }
         load = false;
 

@@ -1086,16 +1086,16 @@ public class UIPlayerSelect : MonoBehaviour {
         }
         else
         {
-            int numberOfIndex = Random.Range(0, unlockedPlayers.Count);
+            int randomIndex = Random.Range(0, unlockedPlayers.Count);
             // On a 50% roll, the away kit is turned on, but only if it is unlocked for that
             // athlete. Otherwise the stored kit setting is left unchanged.
             int awayOrHome = Random.Range(0,2);
 
-            if (awayOrHome > 0 && ObscuredPrefs.GetBool(unlockedPlayers[numberOfIndex]+"_away_unlocked")) {
-                ObscuredPrefs.SetBool(unlockedPlayers[numberOfIndex]+"_away", true);
+            if (awayOrHome > 0 && ObscuredPrefs.GetBool(unlockedPlayers[randomIndex]+"_away_unlocked")) {
+                ObscuredPrefs.SetBool(unlockedPlayers[randomIndex]+"_away", true);
             }
 
-            return unlockedPlayers[numberOfIndex];
+            return unlockedPlayers[randomIndex];
         }
     }
 

@@ -78,7 +78,7 @@ namespace UnityEngine.UI
 					break;
 			}
 
-			int yikes = 0;
+			int charIndex = 0;
 			for (var j = 0; j < lines.Length; j++) {
 				string line = lines [j];
 				// Pulls the line back by its aligned share of the added width. With 5 characters,
@@ -88,12 +88,12 @@ namespace UnityEngine.UI
 				for (var i = 0; i < line.Length; i++)
 				{
 					// Each character occupies six vertices, two triangles, in the stream.
-					int idx1 = yikes * 6;
-					int idx2 = yikes * 6 + 1;
-					int idx3 = yikes * 6 + 2;
-					int idx4 = yikes * 6 + 3;
-					int idx5 = yikes * 6 + 4;
-					int idx6 = yikes * 6 + 5;
+					int idx1 = charIndex * 6;
+					int idx2 = charIndex * 6 + 1;
+					int idx3 = charIndex * 6 + 2;
+					int idx4 = charIndex * 6 + 3;
+					int idx5 = charIndex * 6 + 4;
+					int idx6 = charIndex * 6 + 5;
 
 					// Stops once the stream has no full six-vertex slot left.
 					if (idx6 > verts.Count - 1)
@@ -121,10 +121,10 @@ namespace UnityEngine.UI
 					verts[idx4] = vert4;
 					verts[idx5] = vert5;
 					verts[idx6] = vert6;
-					yikes++;
+					charIndex++;
 				}
 				// Skips one six-vertex slot for the '\n' that ends each line.
-				yikes++;
+				charIndex++;
 			}
         }
     }
