@@ -113,7 +113,7 @@ public class GameController : MonoBehaviour{
 		PlayerUnlocker.GetInstance().CheckAwayUnlocks();
 		CheckBadge();
 
-		SocialController.GetInstance().UpdateLeaderbaords();
+		SocialController.GetInstance().UpdateLeaderboards();
 		SocialController.GetInstance().CheckAchievements();
 		EveryplayController.GetInstance().StopRecording(STOP_RECORDING_DELAY);
 

@@ -86,7 +86,7 @@ public class SocialController : MonoBehaviour {
     /// Sends the stored totals rather than this run's score; the service keeps whichever value its
     /// leaderboard ranks as best.
     /// </summary>
-    public void UpdateLeaderbaords () {
+    public void UpdateLeaderboards () {
         if (Social.localUser.authenticated) {
             Debug.Log("Reporting scores to leaderboard");
             ReportScore (ObscuredPrefs.GetInt ("HighScore"), leaderboardIDbest); //update best score
