@@ -36,7 +36,7 @@ public class ChallangeKickBall : MonoBehaviour {
 	void Awake () {
         anim = GetComponent<Animator>();
         animShadow = transform.GetChild(0).GetComponent<Animator>();
-        transformShadow = transform.GetChild(0).transform;
+        transformShadow = transform.GetChild(0);
         rb = GetComponent<Rigidbody2D>();
         sr = GetComponent<SpriteRenderer>();
 	}
@@ -97,13 +97,10 @@ public class ChallangeKickBall : MonoBehaviour {
 
     private void UpdateBallShadow()
     {
-        float posY = 0;
-        float posX = 0;
-
         // The shadow drops below the ball by (speed - 2) / 4, from 0 up to 10 units, e.g. speed 10
         // gives 2, then halfway by the lerp.
-        posY = Mathf.Lerp(transform.position.y, transform.position.y - Mathf.Clamp((rb.velocity.magnitude - 2f) / 4f, 0f, 10f), 0.5f);
-        posX = Mathf.Lerp(transform.position.x, transform.position.x + rb.velocity.magnitude/2, 0.1f);
+        float posY = Mathf.Lerp(transform.position.y, transform.position.y - Mathf.Clamp((rb.velocity.magnitude - 2f) / 4f, 0f, 10f), 0.5f);
+        float posX = Mathf.Lerp(transform.position.x, transform.position.x + rb.velocity.magnitude/2, 0.1f);
 
         transformShadow.position = new Vector3(posX, posY, 0);
     }

@@ -36,7 +36,7 @@ public class ChallangeKickField : MonoBehaviour {
         // makes Load return null and Instantiate throw.
         string fieldString = "Fields/Field" + fieldOrder[fieldOrderIndex].ToString();
 
-        GameObject field =  Instantiate(Resources.Load<GameObject>(fieldString), Vector3.zero, Quaternion.identity) as GameObject;
+        GameObject field =  Instantiate(Resources.Load<GameObject>(fieldString), Vector3.zero, Quaternion.identity);
         field.SetActive(true);
 
         field.transform.position = transform.position;

@@ -41,7 +41,7 @@ public class Fields : MonoBehaviour {
 
         for (int i = 0; i < fieldsPrefabs.Length; i++)
         {
-            GameObject field = Instantiate(fieldsPrefabs[i]) as GameObject;
+            GameObject field = Instantiate(fieldsPrefabs[i]);
             field.SetActive(false);
             field.transform.SetParent(transform);
             fields[i] = field;

@@ -285,7 +285,6 @@ public class UIOptions : MonoBehaviour {
 	{
 		// Cycles English, Spanish, Portuguese, French, back to English; any other current language
 		// falls through the switch unchanged.
-		string[] allLang = new string[]{"English (United States)", "Spanish (Spain)", "Portuguese (Brazil)", "French (France)"};
 		string currLang = LocalizationManager.CurrentLanguage;
 		Debug.Log ("Curreclt lang = " + currLang);
 		switch (currLang)

@@ -47,8 +47,7 @@ public class UIPlayerCustomize : MonoBehaviour {
 		{
 			homeAwayLeft.interactable = true;
 			homeAwayRight.interactable = true;
-			string s = LocalizationManager.GetTermTranslation("TOUCHDOWNS:")+ "    <size=64>" + ObscuredPrefs.GetInt("Touchdowns" + playerID).ToString() + "</size>";
-			lockedText.text = s;
+			lockedText.text = LocalizationManager.GetTermTranslation("TOUCHDOWNS:")+ "    <size=64>" + ObscuredPrefs.GetInt("Touchdowns" + playerID).ToString() + "</size>";
 		}
 		else
 		{
