@@ -10,7 +10,7 @@ public class EveryplayController : MonoBehaviour {
 
     public static EveryplayController instance = null;
 
-    const float STOP_DELAY = 1.5f;
+    public const float STOP_DELAY = 1.5f;
 
     /// <summary>
     /// Paired by index with teamNames; the arrays must keep equal length and unique ids or

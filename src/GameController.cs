@@ -10,7 +10,6 @@ public class GameController : MonoBehaviour{
 	public static bool isGameStarted;
 
 	const float START_RECORDING_DELAY = 1f;
-	const float STOP_RECORDING_DELAY = 1.5f;
 
 	/// <summary>
 	/// Touchdowns with the current team for badge levels 1 to 5 (mvp, superstar, champion, legend,
@@ -115,7 +114,7 @@ public class GameController : MonoBehaviour{
 
 		SocialController.GetInstance().UpdateLeaderboards();
 		SocialController.GetInstance().CheckAchievements();
-		EveryplayController.GetInstance().StopRecording(STOP_RECORDING_DELAY);
+		EveryplayController.GetInstance().StopRecording(EveryplayController.STOP_DELAY);
 
 		UIController.GetInstance().HideTackledUI();
 		UIController.GetInstance().HideInGameUI();
