@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Represent color with Hue, Saturation, Value, Alpha all in range 0..1
+/// Represent color with Hue in degrees 0..360, and Saturation, Value, Alpha in range 0..1
 /// </summary>
 public class ColorHSVA{
 
@@ -20,9 +20,6 @@ public class ColorHSVA{
 
     public ColorHSVA(float hue, float saturation, float value) : this(hue, saturation, value, 1) { }
 
-    /// <summary>
-    /// Hue is in degrees 0..360 here, not 0..1 as the summary says; saturation and value are 0..1.
-    /// </summary>
     public ColorHSVA(Color color)
     {
         float min = Mathf.Min(Mathf.Min(color.r, color.g), color.b);
